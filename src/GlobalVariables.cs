@@ -47,9 +47,14 @@ public static class GlobalVariables
 
     internal static void SubscribeToPropertyChanged(Action<string, object> callback)
     {
-        // Each call adds another handler and none is ever removed, so subscribing twice delivers
-        // every change twice.
-        PropertyChanged += (string name, object value) => { callback(name, value); };
+        // Subscribing the same callback again replaces it, so each change reaches it once.
+        PropertyChanged -= callback.Invoke;
+        PropertyChanged += callback.Invoke;
+    }
+
+    internal static void UnsubscribeFromPropertyChanged(Action<string, object> callback)
+    {
+        PropertyChanged -= callback.Invoke;
     }
 
     internal static void ForceNotifyPropertyChanged(string propertyName)

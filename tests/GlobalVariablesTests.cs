@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using GlobalVariablesNamespace;
 using Xunit;
@@ -32,6 +33,22 @@ public class GlobalVariablesTests
         {
             ("varProvincia", "Lima"), ("varProvincia", null), ("varExisteProvincia", true)
         }, heard);
+    }
+
+    [Fact]
+    public void SubscribesEachCallbackOnceUntilUnsubscribed()
+    {
+        GlobalVariables.varApellido = null;
+        var heard = new List<object>();
+        Action<string, object> callback = (name, value) => heard.Add(value);
+        GlobalVariables.SubscribeToPropertyChanged(callback);
+        GlobalVariables.SubscribeToPropertyChanged(callback);
+
+        GlobalVariables.varApellido = "Torres";
+        GlobalVariables.UnsubscribeFromPropertyChanged(callback);
+        GlobalVariables.varApellido = "Ruiz";
+
+        Assert.Equal(new List<object> { "Torres" }, heard);
     }
 
     [Fact]
