@@ -18,27 +18,27 @@ public static class GlobalVariables
     public static bool varExisteProvincia { get => _varExisteProvincia; set { if (SetIfChanged(value, ref _varExisteProvincia)) { PropertyChanged?.Invoke("varExisteProvincia", value); } } }
 
     /// <summary>
-    /// Despite its name, newValue is the stored field and value is the incoming one; returns true
-    /// only when the field was overwritten.
+    /// Compares the incoming value with the stored field; returns true only when the field was
+    /// overwritten.
     /// </summary>
-    internal static bool SetIfChanged<T>(T value, ref T newValue)
+    internal static bool SetIfChanged<T>(T value, ref T field)
     {
-        if (value == null && newValue == null)
+        if (value == null && field == null)
         {
             return false;
         }
 
-        if (value == null && newValue != null)
+        if (value == null && field != null)
         {
-            newValue = default(T);
+            field = default(T);
             return true;
         }
 
         // Reached only with a non-null value, so Equals cannot throw here; a null field compares
         // unequal.
-        if (!value.Equals(newValue))
+        if (!value.Equals(field))
         {
-            newValue = value;
+            field = value;
             return true;
         }
 
