@@ -63,7 +63,7 @@ public static class GlobalVariables
         // silently ignored.
         var pi = typeof(GlobalVariables).GetProperty(propertyName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static);
         if (pi != null && PropertyChanged != null)
-            PropertyChanged(propertyName, pi.GetValue(null, new object[0]));
+            PropertyChanged(propertyName, pi.GetValue(null));
     }
 
     private static event PropertyChangedHandler PropertyChanged;
